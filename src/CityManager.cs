@@ -145,13 +145,12 @@ public class CityManager : MonoBehaviour {
                     // and a balance of exactly 53130 is refused.
                     if (ClickMechanism.distanceMeter > CityProperty.GetCityResources(cityNumber) / 100) {
                         ClickMechanism.distanceMeter -= (CityProperty.GetCityResources(cityNumber) / 100);
-                        // Unlocking also sets whereabout but not whereaboutNumber, and does not
-                        // save it. The new city is shown now, but after a restart the player is
-                        // back at the last saved location.
+                        // Unlocking also moves the player there and saves the location.
                         SetOpenCityArray((Cities)cityNumber, true);
-                        whereabout = (Cities)cityNumber;
+                        AssignTurkeyCityEnumByInt(cityNumber);
                         // The new balance is saved at once, so it survives a restart.
                         PlayerPrefs.SetInt("DistanceMeter", ClickMechanism.distanceMeter);
+                        ClickMechanism.unspentDistance_text.GetComponent<Text>().text = ClickMechanism.distanceMeter.ToString();
                         PrintInfo(whereabout.ToString() + " has been unlocked!");
                         SelectCityBackToMainScreen();
                     } else {
@@ -180,8 +179,9 @@ public class CityManager : MonoBehaviour {
                     if (ClickMechanism.distanceMeter > CityProperty.GetCityResources(cityNumber)/100) {
                         ClickMechanism.distanceMeter -= (CityProperty.GetCityResources(cityNumber)/100);
                         SetOpenCityArray((Cities)cityNumber, true);
-                        whereabout = (Cities)cityNumber;
+                        AssignTurkeyCityEnumByInt(cityNumber);
                         PlayerPrefs.SetInt("DistanceMeter", ClickMechanism.distanceMeter);
+                        ClickMechanism.unspentDistance_text.GetComponent<Text>().text = ClickMechanism.distanceMeter.ToString();
                         PrintInfo(whereabout.ToString() + " has been unlocked!");
                         SelectCityBackToMainScreen();
                     } else {

@@ -27,6 +27,22 @@ public abstract class GameTest : IDisposable
 		Run(0.02);
 	}
 
+	/// <summary>A saved game: shoes, skateboard, bicycle, bikes and the given cars and speedboats.</summary>
+	protected static void SaveGame(int distance, int bikes = 1, int cars = 0, int speedboats = 0)
+	{
+		PlayerPrefs.SetInt("DistanceMeter", distance);
+		PlayerPrefs.SetInt("TotalDistance", distance);
+		foreach (string owned in new[] { "HasRunningshoe", "HasSkate", "HasBicycle", "IsUnLockedBike" })
+		{
+			PlayerPrefs.SetInt(owned, 1);
+		}
+		PlayerPrefs.SetInt("TotalBike", bikes);
+		PlayerPrefs.SetInt("TotalCar", cars);
+		PlayerPrefs.SetInt("IsUnLockedCar", cars > 0 ? 1 : 0);
+		PlayerPrefs.SetInt("TotalSpeedboat", speedboats);
+		PlayerPrefs.SetInt("IsUnLockedSpeedboat", speedboats > 0 ? 1 : 0);
+	}
+
 	protected static void Run(double seconds)
 	{
 		for (int i = 0; i < Math.Round(seconds / 0.02); i++)
