@@ -182,8 +182,7 @@ public class ClickMechanism : MonoBehaviour
 		{
 			progressBarValue += 1f;
 			progressBar_slider.GetComponent<Slider> ().value = (progressBarValue / 24);
-			// The partial bar is saved on every click, while distances are saved only when a
-			// payout happens.
+			// The partial bar is saved on every click; distances at a payout and at a purchase.
 			PlayerPrefs.SetFloat ("ProgressBarValue", progressBarValue);
 
 		}
@@ -194,6 +193,7 @@ public class ClickMechanism : MonoBehaviour
 			distanceMeter += GetClickPointByType ();
 			totalDistance += GetClickPointByType ();
 			progressBarValue = 0f;
+			SaveProgressBarValue ();
 			progressBar_slider.GetComponent<Slider> ().value = (progressBarValue / 24);
 			unspentDistance_text.GetComponent<Text> ().text = distanceMeter.ToString();
 			textTotalDistance.GetComponent<Text> ().text = totalDistance.ToString();
@@ -466,9 +466,9 @@ public class ClickMechanism : MonoBehaviour
 			distanceMeter -= 2480;
 			unspentDistance_text.GetComponent<Text>().text = distanceMeter.ToString();
 			hasRunningshoe = 1;
-			// Only the ownership flag is written here. The reduced meter is saved at the next
-			// payout.
+			// The ownership flag and the reduced meter are saved at once.
 			PlayerPrefs.SetInt("HasRunningshoe", hasRunningshoe); 
+			PlayerPrefs.SetInt("DistanceMeter", distanceMeter);
 
 			//change click
 				enumClick = clickType.RunningShoe;
@@ -499,6 +499,7 @@ public class ClickMechanism : MonoBehaviour
 			unspentDistance_text.GetComponent<Text>().text = distanceMeter.ToString();
 			hasSkate = 1;
 			PlayerPrefs.SetInt("HasSkate", 1); 
+			PlayerPrefs.SetInt("DistanceMeter", distanceMeter);
 
 			//change click
 			enumClick = clickType.SkateBoard;
@@ -530,6 +531,7 @@ public class ClickMechanism : MonoBehaviour
 			unspentDistance_text.GetComponent<Text>().text = distanceMeter.ToString();
 			hasBycycle = 1;
 			PlayerPrefs.SetInt("HasBicycle", 1); 
+			PlayerPrefs.SetInt("DistanceMeter", distanceMeter);
 
 			//change click
 			enumClick = clickType.Bicycle;

@@ -17,4 +17,20 @@ public class ClickTests : GameTest
 		Assert.Equal(0f, Bar);
 		Assert.Equal(100, PlayerPrefs.GetInt("DistanceMeter"));
 	}
+
+	[Fact]
+	public void ARestartKeepsTheEmptiedBarAndWhatAFirstPurchaseLeft()
+	{
+		PlayerPrefs.SetInt("DistanceMeter", 2900);
+		PlayerPrefs.SetInt("TotalDistance", 2900);
+		Start();
+		Click(24);
+		Assert.True(Scene.Press("ButtonRunningshoe"));
+		Assert.Equal("520", Shown("Distance"));
+
+		Start();
+		Assert.Equal(0f, Bar);
+		Assert.Equal("1", Shown("TextRunningshoe"));
+		Assert.Equal("520", Shown("Distance"));
+	}
 }
