@@ -27,11 +27,11 @@ public abstract class GameTest : IDisposable
 		Run(0.02);
 	}
 
-	/// <summary>A saved game: shoes, skateboard, bicycle, bikes and the given cars and speedboats.</summary>
+	/// <summary>A saved game, a million travelled: shoes, skateboard, bicycle, bikes and the given cars and speedboats.</summary>
 	protected static void SaveGame(int distance, int bikes = 1, int cars = 0, int speedboats = 0)
 	{
 		PlayerPrefs.SetInt("DistanceMeter", distance);
-		PlayerPrefs.SetInt("TotalDistance", distance);
+		PlayerPrefs.SetInt("TotalDistance", 1000000);
 		foreach (string owned in new[] { "HasRunningshoe", "HasSkate", "HasBicycle", "IsUnLockedBike" })
 		{
 			PlayerPrefs.SetInt(owned, 1);
