@@ -19,7 +19,6 @@ namespace UnityEngine
 			public string method;
 			public double due;
 			public double repeat;
-			public long order;
 		}
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -28,7 +27,6 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
 		internal static HashSet<KeyCode> down = new HashSet<KeyCode>();
 		static double time;
-		static long order;
 
 		public static IReadOnlyList<GameObject> Objects => objects;
 
@@ -45,7 +43,8 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>One frame: Update on every behaviour, then every invoke due by the frame's time.</summary>
+		/// <summary>One frame: Update on every behaviour, then every invoke due by the frame's time,
+		/// earliest first (a stable sort keeps the order they were made in for equal times).</summary>
 		public static void Step(double seconds)
 		{
 			time += seconds;
@@ -58,7 +57,7 @@ namespace UnityEngine
 			down.Clear();
 			while (true)
 			{
-				Pending next = invokes.Where(i => i.due <= time + 1e-9).OrderBy(i => i.due).ThenBy(i => i.order).FirstOrDefault();
+				Pending next = invokes.Where(i => i.due <= time + 1e-9).OrderBy(i => i.due).FirstOrDefault();
 				if (next == null)
 				{
 					break;
@@ -89,12 +88,12 @@ namespace UnityEngine
 			invokes.Clear();
 			pressed.Clear();
 			time = 0;
-			Application.quitting = false;
+			Application.isQuitting = false;
 		}
 
 		internal static void Schedule(MonoBehaviour target, string method, float delay, float repeat)
 		{
-			invokes.Add(new Pending { target = target, method = method, due = time + delay, repeat = repeat, order = order++ });
+			invokes.Add(new Pending { target = target, method = method, due = time + delay, repeat = repeat });
 		}
 
 		static void Call(MonoBehaviour target, string method)
@@ -122,14 +121,12 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		internal static bool quitting;
-
 		/// <summary>Set once Quit is called; the host ends its loop then.</summary>
-		public static bool isQuitting => quitting;
+		public static bool isQuitting { get; internal set; }
 
 		public static void Quit()
 		{
-			quitting = true;
+			isQuitting = true;
 		}
 	}
 }
