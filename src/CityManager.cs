@@ -173,9 +173,8 @@ public class CityManager : MonoBehaviour {
                     SelectCityBackToMainScreen();
                     whereabout = (Cities)cityNumber;
                 } else if (isOpenedCity[cityNumber] == 0) {
-                    // European prices come from GetCityResources, whose values here are already
-                    // 100 times smaller than the matching CityProperty fields. For example, Paris
-                    // costs 5470300 / 100 = 54703.
+                    // European prices come from GetCityResources as well. For example, Paris
+                    // costs 547030000 / 100 = 5470300.
                     if (ClickMechanism.distanceMeter > CityProperty.GetCityResources(cityNumber)/100) {
                         ClickMechanism.distanceMeter -= (CityProperty.GetCityResources(cityNumber)/100);
                         SetOpenCityArray((Cities)cityNumber, true);

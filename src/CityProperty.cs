@@ -89,20 +89,20 @@ public class CityProperty : MonoBehaviour
             case 61:incValue = 4662000; break;
             case 63:incValue = 19451000; break;
             case 65:incValue = 21334000; break;
-            // European cases hold values already divided by 100 relative to the fields above.
-            case 82:incValue = 2383910; break;
-            case 83:incValue = 2448200; break;
-            case 84:incValue = 702800; break;
-            case 85:incValue = 2700000; break;
-            case 86:incValue = 4499640; break;
-            case 87:incValue = 565420; break;
-            case 88:incValue = 1319400; break;
-            case 89:incValue = 3012300; break;
-            case 90:incValue = 915680; break;
-            case 91:incValue = 4985060; break;
-            case 92:incValue = 5470300; break;
-            case 93:incValue = 3570210; break;
-            case 94:incValue = 415260; break;
+            // The European cases match the fields above too.
+            case 82:incValue = 238391000; break;
+            case 83:incValue = 244820000; break;
+            case 84:incValue = 70280000; break;
+            case 85:incValue = 270000000; break;
+            case 86:incValue = 449964000; break;
+            case 87:incValue = 56542000; break;
+            case 88:incValue = 131940000; break;
+            case 89:incValue = 301230000; break;
+            case 90:incValue = 91568000; break;
+            case 91:incValue = 498506000; break;
+            case 92:incValue = 547030000; break;
+            case 93:incValue = 357021000; break;
+            case 94:incValue = 41526000; break;
             // An unknown number falls back to Ankara's value, so a bad index still gets a price
             // instead of failing.
             default:incValue = 25437000; break;

@@ -95,8 +95,12 @@ public class CityTests : GameTest
 		Start();
 		Assert.True(Scene.Press("ButtonSpeedboat"));
 		GoTo("ButtonSelectForeign", 92);
+		Assert.Equal("You need 5410300 more resources", Shown("TextInfo"));
+		PlayerPrefs.SetInt("DistanceMeter", 5500000);
+		Start();
+		GoTo("ButtonSelectForeign", 92);
 		Assert.Equal("Paris has been unlocked!", Shown("TextInfo"));
-		Assert.Equal("5297", Shown("Distance"));
+		Assert.Equal("29700", Shown("Distance"));
 	}
 
 	[Fact]
