@@ -332,8 +332,7 @@ public class CityManager : MonoBehaviour {
                 LastPhotoToCloseByChangeCity.SetActive(false);
             }
         }
-        // An empty array fails here or below. A single-photo array takes the else branch and reads
-        // fotos[-1].
+        // An empty array fails below. A single photo takes the else branch and stays shown.
         if (counter < fotos.Length - 1) {
             if (counter > 0) {
                 LastPhotoToCloseByChangeCity = fotos[counter];
@@ -351,7 +350,9 @@ public class CityManager : MonoBehaviour {
         } else {
             LastPhotoToCloseByChangeCity = fotos[counter];
             fotos[counter].SetActive(true);
-            fotos[counter - 1].SetActive(false);
+            if (counter > 0) {
+                fotos[counter - 1].SetActive(false);
+            }
             // With 3 photos the order shown is 0, 1, 2, then 0 again.
             counter = 0;
         }

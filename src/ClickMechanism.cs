@@ -329,7 +329,7 @@ public class ClickMechanism : MonoBehaviour
 		{
 			ControlTypeButtons (true, true, true, true, false, false, false, false);
 		} 
-		else if (37200 < distanceMeter && totalBike == 0) 
+		else if (37200 <= distanceMeter && totalBike == 0) 
 		{
 			ControlTypeButtons (true, true, true, true, true, false, false, false);
 		} 
