@@ -50,7 +50,7 @@ public class ClickMechanism : MonoBehaviour
 	/// is picked again.
 	/// </summary>
 	public static clickType enumClick = clickType.Run;
-	int debugaasd = 0;
+	int clickCount = 0;
 	bool isAutoClickOn;
 
 	// Use this for initialization
@@ -173,7 +173,7 @@ public class ClickMechanism : MonoBehaviour
 	public void ButtonClick()
 	{
 
-		debugaasd++;
+		clickCount++;
 
 
 
@@ -361,19 +361,19 @@ public class ClickMechanism : MonoBehaviour
 
 
 	/// <summary>
-	/// Arguments follow the enum order, from Run (a) to Plane (h). Each one sets whether that
-	/// button accepts clicks.
+	/// Arguments follow the enum order, from Run to Plane. Each one sets whether that button
+	/// accepts clicks.
 	/// </summary>
-	void ControlTypeButtons(bool a, bool b, bool c, bool d, bool e, bool f, bool g, bool h)
+	void ControlTypeButtons(bool run, bool runningshoe, bool skateboard, bool bicycle, bool bike, bool car, bool speedboat, bool plane)
 	{
-		buttonRun.GetComponent<Button>().interactable = a;
-		buttonRunningshoe.GetComponent<Button>().interactable = b;
-		buttonSkateboard.GetComponent<Button>().interactable = c;
-		buttonBicycle.GetComponent<Button>().interactable = d;
-		buttonBike.GetComponent<Button>().interactable = e;
-		buttonCar.GetComponent<Button>().interactable = f;
-		buttonSpeedboat.GetComponent<Button>().interactable = g;
-		buttonPlane.GetComponent<Button>().interactable = h;
+		buttonRun.GetComponent<Button>().interactable = run;
+		buttonRunningshoe.GetComponent<Button>().interactable = runningshoe;
+		buttonSkateboard.GetComponent<Button>().interactable = skateboard;
+		buttonBicycle.GetComponent<Button>().interactable = bicycle;
+		buttonBike.GetComponent<Button>().interactable = bike;
+		buttonCar.GetComponent<Button>().interactable = car;
+		buttonSpeedboat.GetComponent<Button>().interactable = speedboat;
+		buttonPlane.GetComponent<Button>().interactable = plane;
 
 
 	}
@@ -592,7 +592,7 @@ public class ClickMechanism : MonoBehaviour
 			if (totalBike > requiredBike) 
 			{
 				isUnLockedCar = 1;
-				totalBike -= 10;
+				totalBike -= requiredBike;
 				totalCar += 1;
 
 				//click type set
@@ -667,8 +667,8 @@ public class ClickMechanism : MonoBehaviour
 			if (totalCar > requiredCarNSpeedboat && totalSpeedboat > requiredCarNSpeedboat) 
 			{
 				isUnLockedPlane = 1;
-				totalCar -= 10;
-				totalSpeedboat -= 10;
+				totalCar -= requiredCarNSpeedboat;
+				totalSpeedboat -= requiredCarNSpeedboat;
 				totalPlane += 1;
 
 				//click type set
