@@ -70,7 +70,7 @@ public class CityManager : MonoBehaviour {
     private int whereaboutNumber = 6;
 
     private Cities whereabout = Cities.Ankara;
-    private Cities fotoManager = Cities.Ankara;
+    private Cities fotoCity = Cities.Ankara;
 
     void Awake() {
         text_info = GameObject.Find("TextInfo");
@@ -114,7 +114,7 @@ public class CityManager : MonoBehaviour {
             whereaboutNumber = PlayerPrefs.GetInt("WhereaboutNumber");
         }
 
-        AssignTurkeyCityEnumByInt(whereaboutNumber);
+        AssignCityEnumByInt(whereaboutNumber);
 
         // Starts the slideshow at once and advances it every 6 seconds.
         InvokeRepeating("CallFotomanager", 0.0f, 6.0f);
@@ -136,7 +136,7 @@ public class CityManager : MonoBehaviour {
                 // An unlocked city only moves the player there and costs nothing.
                 if (isOpenedCity[cityNumber] == 1) {
                     Debug.Log("city degisti");
-                    AssignTurkeyCityEnumByInt(cityNumber);
+                    AssignCityEnumByInt(cityNumber);
                     SelectCityBackToMainScreen();
                     whereabout = (Cities)cityNumber;
                 } else if (isOpenedCity[cityNumber] == 0) {
@@ -147,7 +147,7 @@ public class CityManager : MonoBehaviour {
                         ClickMechanism.distanceMeter -= (CityProperty.GetCityResources(cityNumber) / 100);
                         // Unlocking also moves the player there and saves the location.
                         SetOpenCityArray((Cities)cityNumber, true);
-                        AssignTurkeyCityEnumByInt(cityNumber);
+                        AssignCityEnumByInt(cityNumber);
                         // The new balance is saved at once, so it survives a restart.
                         PlayerPrefs.SetInt("DistanceMeter", ClickMechanism.distanceMeter);
                         ClickMechanism.unspentDistance_text.GetComponent<Text>().text = ClickMechanism.distanceMeter.ToString();
@@ -169,7 +169,7 @@ public class CityManager : MonoBehaviour {
               ClickMechanism.enumClick == ClickMechanism.clickType.Plane) {
                 if (isOpenedCity[cityNumber] == 1) {
                     Debug.Log("city degisti");
-                    AssignTurkeyCityEnumByInt(cityNumber);
+                    AssignCityEnumByInt(cityNumber);
                     SelectCityBackToMainScreen();
                     whereabout = (Cities)cityNumber;
                 } else if (isOpenedCity[cityNumber] == 0) {
@@ -178,7 +178,7 @@ public class CityManager : MonoBehaviour {
                     if (ClickMechanism.distanceMeter > CityProperty.GetCityResources(cityNumber)/100) {
                         ClickMechanism.distanceMeter -= (CityProperty.GetCityResources(cityNumber)/100);
                         SetOpenCityArray((Cities)cityNumber, true);
-                        AssignTurkeyCityEnumByInt(cityNumber);
+                        AssignCityEnumByInt(cityNumber);
                         PlayerPrefs.SetInt("DistanceMeter", ClickMechanism.distanceMeter);
                         ClickMechanism.unspentDistance_text.GetComponent<Text>().text = ClickMechanism.distanceMeter.ToString();
                         PrintInfo(whereabout.ToString() + " has been unlocked!");
@@ -277,12 +277,12 @@ public class CityManager : MonoBehaviour {
         PlayerPrefsX.SetIntArray("IsOpenedCity", isOpenedCity);
 
     }
-    void SetOpenCityArray(Cities trkycty, bool ctyState) {
-        if (ctyState) {
-            isOpenedCity[(int)trkycty] = 1;
+    void SetOpenCityArray(Cities city, bool isOpened) {
+        if (isOpened) {
+            isOpenedCity[(int)city] = 1;
             PlayerPrefsX.SetIntArray("IsOpenedCity", isOpenedCity);
         } else {
-            isOpenedCity[(int)trkycty] = 0;
+            isOpenedCity[(int)city] = 0;
             PlayerPrefsX.SetIntArray("IsOpenedCity", isOpenedCity);
         }
     }
@@ -300,16 +300,16 @@ public class CityManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Sets the location and saves it. Despite the name, it is also used for European cities.
+    /// Sets the location and saves it, for Turkish and European cities alike.
     /// </summary>
-    void AssignTurkeyCityEnumByInt(int cityNumber) {
+    void AssignCityEnumByInt(int cityNumber) {
         this.whereaboutNumber = cityNumber;
         this.whereabout = (Cities)cityNumber;
         SaveWhereAboutNumber();
     }
 
     private void OnClickButtonSelectCity(int cityNumber) {
-        AssignTurkeyCityEnumByInt(cityNumber);
+        AssignCityEnumByInt(cityNumber);
     }
 
 
@@ -325,8 +325,8 @@ public class CityManager : MonoBehaviour {
     /// city.
     /// </summary>
     void FotoManager(GameObject[] fotos) {
-        if (this.whereabout != this.fotoManager) {
-            this.fotoManager = this.whereabout;
+        if (this.whereabout != this.fotoCity) {
+            this.fotoCity = this.whereabout;
             counter = 0;
             if (LastPhotoToCloseByChangeCity != null) {
                 LastPhotoToCloseByChangeCity.SetActive(false);
