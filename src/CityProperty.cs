@@ -53,59 +53,58 @@ public class CityProperty : MonoBehaviour
 
 
     /// <summary>
-    /// Maps a Cities enum value to its resource value. The Turkish cases match the fields above.
+    /// Maps a Cities enum value to its resource field above.
     /// </summary>
     public static int GetCityResources(int cityNumber) {
         int incValue;
         switch (cityNumber) {
-            case 1:incValue = 14125000; break;
-            case 6:incValue = 25437000; break;
-            case 7:incValue = 20909000; break;
-            case 9:incValue = 7943000; break;
-            case 10:incValue = 14272000; break;
-            case 16:incValue = 10882000; break;
-            case 20:incValue = 11861000; break;
-            case 21:incValue = 15272000; break;
-            case 24:incValue = 25355000; break;
-            case 26:incValue = 13925000; break;
-            case 27:incValue = 6887000; break;
-            case 31:incValue = 5867000; break;
-            case 33:incValue = 15620000; break;
-            case 34:incValue = 5313000; break;
-            case 35:incValue = 12007000; break;
-            case 38:incValue = 17170000; break;
-            case 41:incValue = 3623000; break;
-            case 42:incValue = 41001000; break;
-            case 45:incValue = 13269000; break;
+            case 1:incValue = Adana; break;
+            case 6:incValue = Ankara; break;
+            case 7:incValue = Antalya; break;
+            case 9:incValue = Aydin; break;
+            case 10:incValue = Balikesir; break;
+            case 16:incValue = Bursa; break;
+            case 20:incValue = Denizli; break;
+            case 21:incValue = Diyarbakir; break;
+            case 24:incValue = Erzurum; break;
+            case 26:incValue = Eskisehir; break;
+            case 27:incValue = Antep; break;
+            case 31:incValue = Hatay; break;
+            case 33:incValue = Mersin; break;
+            case 34:incValue = Istanbul; break;
+            case 35:incValue = Izmir; break;
+            case 38:incValue = Kayseri; break;
+            case 41:incValue = Kocaeli; break;
+            case 42:incValue = Konya; break;
+            case 45:incValue = Manisa; break;
             // Case order does not matter in a switch, so 45 before 44 changes nothing.
-            case 44:incValue = 12146000; break;
-            case 46:incValue = 14525000; break;
-            case 47:incValue = 8858000; break;
-            case 48:incValue = 12974000; break;
-            case 52:incValue = 5952000; break;
-            case 54:incValue = 4878000; break;
-            case 55:incValue = 9352000; break;
-            case 59:incValue = 6339000; break;
-            case 61:incValue = 4662000; break;
-            case 63:incValue = 19451000; break;
-            case 65:incValue = 21334000; break;
-            // The European cases match the fields above too.
-            case 82:incValue = 238391000; break;
-            case 83:incValue = 244820000; break;
-            case 84:incValue = 70280000; break;
-            case 85:incValue = 270000000; break;
-            case 86:incValue = 449964000; break;
-            case 87:incValue = 56542000; break;
-            case 88:incValue = 131940000; break;
-            case 89:incValue = 301230000; break;
-            case 90:incValue = 91568000; break;
-            case 91:incValue = 498506000; break;
-            case 92:incValue = 547030000; break;
-            case 93:incValue = 357021000; break;
-            case 94:incValue = 41526000; break;
+            case 44:incValue = Malatya; break;
+            case 46:incValue = Kahramanmaras; break;
+            case 47:incValue = Mardin; break;
+            case 48:incValue = Mugla; break;
+            case 52:incValue = Ordu; break;
+            case 54:incValue = Sakarya; break;
+            case 55:incValue = Samsun; break;
+            case 59:incValue = Tekirdag; break;
+            case 61:incValue = Trabzon; break;
+            case 63:incValue = Sanlıurfa; break;
+            case 65:incValue = Van; break;
+            case 82:incValue = Bukres; break;
+            case 83:incValue = Londra; break;
+            case 84:incValue = Dublin; break;
+            case 85:incValue = Oslo; break;
+            case 86:incValue = Stokholm; break;
+            case 87:incValue = Zagreb; break;
+            case 88:incValue = Atina; break;
+            case 89:incValue = Roma; break;
+            case 90:incValue = Lizbon; break;
+            case 91:incValue = Madrid; break;
+            case 92:incValue = Paris; break;
+            case 93:incValue = Berlin; break;
+            case 94:incValue = Amsterdam; break;
             // An unknown number falls back to Ankara's value, so a bad index still gets a price
             // instead of failing.
-            default:incValue = 25437000; break;
+            default:incValue = Ankara; break;
         }
         return incValue;
     }
